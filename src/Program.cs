@@ -27,8 +27,6 @@ class Program {
             // error line instead of crashing.
             Uri uri = new Uri(args[0], UriKind.Absolute);
             new SetClipboardHelper(DataFormats.Text, uri.AbsoluteUri).Go();
-            // Go returns at once and runs the copy on a background thread, so this wait keeps the
-            // process alive while that thread may still be working.
             Thread.Sleep(500); // Needed apparently for the command to actually take affect.
         } catch (Exception x) {
             Console.WriteLine("*** ERROR: {0}", x.Message);

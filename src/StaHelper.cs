@@ -15,10 +15,11 @@ abstract class StaHelper {
     protected abstract void Work();
 
     public void Go() {
-        // As a background thread it is killed when Main returns, hence the caller's sleep.
+        // Waits for Work, and its one retry, so that Main does not end the thread before they finish.
         Thread staThread = new Thread(DoWork) { IsBackground = true };
         staThread.SetApartmentState(ApartmentState.STA);
         staThread.Start();
+        _complete.WaitOne();
     }
 
     void DoWork() {
