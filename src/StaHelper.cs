@@ -10,16 +10,22 @@ abstract class StaHelper {
 
     readonly ManualResetEvent _complete = new ManualResetEvent(false);
 
+    Exception _error;
+
     public bool DontRetryWorkOnFailed { get; set; }
 
     protected abstract void Work();
 
     public void Go() {
-        // Waits for Work, and its one retry, so that Main does not end the thread before they finish.
+        // Waits for Work, and its one retry, so that Main does not end the thread before they finish,
+        // then throws the retry's failure to the caller.
         Thread staThread = new Thread(DoWork) { IsBackground = true };
         staThread.SetApartmentState(ApartmentState.STA);
         staThread.Start();
         _complete.WaitOne();
+        if (_error != null) {
+            throw _error;
+        }
     }
 
     void DoWork() {
@@ -30,12 +36,12 @@ abstract class StaHelper {
             if (DontRetryWorkOnFailed) {
                 throw;
             }
-            // One retry after a short pause; a second failure is swallowed.
+            // One retry after a short pause; a second failure is kept for Go to throw.
             try {
                 Thread.Sleep(500); // Retries used to fix HD asleep spin up problem.
                 Work();
-            } catch {
-                // Ignore.
+            } catch (Exception x) {
+                _error = x;
             }
         } finally {
             _complete.Set();
