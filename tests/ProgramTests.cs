@@ -43,22 +43,26 @@ public class ProgramTests {
         Assert.Equal("kept", Clipboard.GetText());
     }
 
-    class FailsOnce : StaHelper {
+    class Fails : StaHelper {
 
         public int _runs;
+        public int _failures;
 
         protected override void Work() {
-            if (++_runs == 1) {
+            if (++_runs <= _failures) {
                 throw new IOException();
             }
         }
     }
 
     [Fact]
-    public void FailedWorkIsRunOnceMore() {
-        FailsOnce helper = new FailsOnce();
-        helper.Go();
-        Assert.Equal(2, helper._runs);
+    public void FailedWorkIsRunOnceMoreAndASecondFailureIsThrown() {
+        Fails once = new Fails { _failures = 1 };
+        once.Go();
+        Assert.Equal(2, once._runs);
+        Fails twice = new Fails { _failures = 2 };
+        Assert.Throws<IOException>(() => twice.Go());
+        Assert.Equal(2, twice._runs);
     }
 }
 
